@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Tester : MonoBehaviour
+{
+	public int level;
+	
+}//end class
