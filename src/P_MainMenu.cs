@@ -59,9 +59,9 @@ public class P_MainMenu : GuiBMB<P_MainMenu>
         // Back from the high scores returns to the main menu.
         GuiManager.I.PanelsToGoBackToLater(P_MainMenu.PT);
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone( P_HighScores.PT );
+        GuiManager.I.FadeInAShitTone( P_ShowScoresScreen.PT );
         // The high score labels are filled after the screen has been faded in.
-        P_HighScores.I.GetScores();
+        P_ShowScoresScreen.I.GetScores();
     }
     
     public void Back()

@@ -67,8 +67,8 @@ public class P_PostScoresScreen : GuiBMB<P_PostScoresScreen>
         //Go to Show Score Screen
         P_ShowScoresScreen.I.GetScores();
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(P_HighScores.PT);
-        P_HighScores.I.GetScores();
+        GuiManager.I.FadeInAShitTone(P_ShowScoresScreen.PT);
+        P_ShowScoresScreen.I.GetScores();
     }
 
     public void PostFail(Exception e)

@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public class P_YouLostScreen : GuiALRORIO<P_YouLostScreen>
+public class P_YouLostScreen : GuiBMB<P_YouLostScreen>
 {
     public P_YouLostScreen() : base() { }
 
     public void LoadLevels()
     {
-        ALRORIOSingleton<GuiManager>.I.FadeOutAll();
-        ALRORIOSingleton<GuiManager>.I.FadeInAShitTone(new PanelTween[] { GuiALRORIO<P_Levels>.PT });
+        BMBSingleton<GuiManager>.I.FadeOutAll();
+        BMBSingleton<GuiManager>.I.FadeInAShitTone(new PanelTween[] { GuiBMB<P_Levels>.PT });
     }
     public void Replay()
     {
@@ -15,6 +15,6 @@ public class P_YouLostScreen : GuiALRORIO<P_YouLostScreen>
         // again.
         Destroy(GameObject.Find("housead"));
         Destroy(GameObject.Find("housead"));
-        ALRORIOSingleton<P_Levels>.I.LoadSelectedLevel();
+        BMBSingleton<P_Levels>.I.LoadSelectedLevel();
     }
 }

@@ -1,0 +1,4 @@
+// The credits screen.
+public class P_Credits : GuiBMB<P_Credits>
+{
+}
