@@ -21,7 +21,9 @@ public class P_PauseMenu : GuiBMB<P_PauseMenu>
 
         // The steering wheel stays off until LoadSelectedLevel turns it back on.
         BMBSingleton<P_HUD>.I.steeringWheel.enabled = false;
-        // Cleared here so the next level does not start paused.
+        // The player leaves the game and time runs again, so the menus move and the next level does not start paused.
         BMBSingleton<ReferenceManager>.I.player.paused = false;
+        BMBSingleton<ReferenceManager>.I.player.inGame = false;
+        Time.timeScale = 1;
     }
 }

@@ -35,6 +35,7 @@ public class Player : MonoBehaviour
 
 	public void UnPauseGame()
 	{
+        paused = false;
         if (Time.timeScale == 1) return;
 		GuiManager.I.FadeOutAll ();
 		GuiManager.I.FadeInAShitTone(GuiBMB<P_HUD>.PT);
@@ -42,10 +43,11 @@ public class Player : MonoBehaviour
 	}
 	public void Update()
  	{  
-	  // Escape toggles pause only while inGame. After a round ends, paused keeps its last value.
-	  if (Input.GetKeyDown(KeyCode.Escape) && inGame)
+	  // Only the player in game acts, so a vehicle that is not driven does not undo a pause.
+	  if (!inGame) return;
+	  if (Input.GetKeyDown(KeyCode.Escape))
 		  paused = !paused;
-        // This runs every frame, and the timeScale guards turn repeated calls into no-ops.
+        // This runs every frame in game, and the timeScale guards turn repeated calls into no-ops.
         if(paused)
             PauseGame();
         else
