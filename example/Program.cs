@@ -108,7 +108,7 @@ public static class Program
         Console.WriteLine("  screens: " + string.Join(", ", live.OfType<PanelTween>().Where(p => p.IsVisible).Select(p => p.name)));
         foreach (Component c in live)
         {
-            string s = c is UILabel label ? '"' + label.text + '"' : c is UISprite sprite ? (sprite.enabled ? sprite.spriteName : "hidden") : null;
+            string s = c is UILabel label ? '"' + label.text.Replace("\n", "\\n") + '"' : c is UISprite sprite ? (sprite.enabled ? sprite.spriteName : "hidden") : null;
             if (s == null || shown.TryGetValue(c, out string old) && old == s) continue;
             shown[c] = s;
             Console.WriteLine("  " + (c.transform.parent != null ? c.transform.parent.name + "/" : "") + c.name + ": " + s);

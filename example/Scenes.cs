@@ -54,7 +54,7 @@ public static class Scenes
         ImlLevelEditorData map = new ImlLevelEditorData();
         map.levels.Add(new ImlLevelEditorData.Level { target = new Vector3(0, 0, 15) });
         map.levels.Add(new ImlLevelEditorData.Level { startAngle = 90, target = new Vector3(20, 0, 0), targetAngle = 270 });
-        map.levels.Add(new ImlLevelEditorData.Level { start = new Vector3(50, 0, 0), startAngle = 180, target = new Vector3(50, 0, -25) });
+        map.levels.Add(new ImlLevelEditorData.Level { start = new Vector3(50, 0, 0), startAngle = 180, target = new Vector3(50, 0, -18) });
 
         LinkManager links = Obj("LinkManager").AddComponent<LinkManager>();
         links.MoreGamesURL = "http://www.studio.example/games";
@@ -85,6 +85,7 @@ public static class Scenes
             LevelGui level = Obj("Level" + i, table).AddComponent<LevelGui>();
             level.TimeToComplete = 20 + 10 * i;
             level.Star3Time = 10 + 10 * i;
+            level.Star2Time = 10 * i;
             level.levelNumLabel = Label("Number", level);
             level.lockSprite = Sprite("Lock", level, "Icon_Lock");
             level.stars = new[] { Sprite("Star1", level, ""), Sprite("Star2", level, ""), Sprite("Star3", level, "") };

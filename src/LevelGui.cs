@@ -8,6 +8,8 @@ public class LevelGui : MonoBehaviour
     public float TimeToComplete;
     [Tooltip("More seconds left than this gives 3 stars")]
     public float Star3Time;
+    [Tooltip("At least this many seconds left gives 2 stars")]
+    public float Star2Time;
     public UILabel levelNumLabel;
     public UISprite lockSprite;
     public UISprite[] stars;

@@ -49,10 +49,19 @@ public class P_PostScoresScreen : GuiBMB<P_PostScoresScreen>
             Debug.LogError("You forgot to set the privateCode variable");
         }
 
-        // The posted value is the current round score from the score system.
-        dl.AddScore(playerName.value , BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore);
         actOnPostScores = true;
         _statusLabel.text = "Score has been posted...";
+        try
+        {
+            // The posted value is the current round score from the score system.
+            dl.AddScore(playerName.value , BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore);
+        }
+        catch (Exception e)
+        {
+            PostFail(e);
+            return;
+        }
+        PostSuccess();
     }
 
     public void PostSuccess()

@@ -30,15 +30,17 @@ public class P_ShowScoresScreen : GuiBMB<P_ShowScoresScreen>
 
 	private void DisplayHighscores() 
 	{
-		// At most 20 entries are read from the list, highest score first.
+		// At most 20 entries are read from the list, highest score first, one a line.
 		int displayCount = 20;
 		int i = 0;
         var topNames = dl.ToListHighToLow();
+		hsUser.text = "";
+		hsScoreLabel.text = "";
 		foreach (dreamloLeaderBoard.Score score in topNames)
 		{
 			i++;
-			hsUser.text = score.playerName;
-			hsScoreLabel.text = score.score.ToString();
+			hsUser.text += score.playerName + "\n";
+			hsScoreLabel.text += score.score + "\n";
 			if (i >= displayCount)
 				break;
 		}
@@ -58,6 +60,7 @@ public class P_ShowScoresScreen : GuiBMB<P_ShowScoresScreen>
 
 	public void LoadLevels() // if the player wants to look at another level, this is a call function for that
 	{
-		Debug.LogError ("P_ShowScoresScreen is missing code for this call!");
+		GuiManager.I.FadeOutAll();
+		GuiManager.I.FadeInAShitTone(P_Levels.PT);
 	}
 }

@@ -25,8 +25,8 @@ public class ScoreSystem : MonoBehaviour
 	public void ScoreWorkOut(out int starsCnt)
 	{
 		timeLeft = MinuteCounter.I.timer;
-		// A Star3Time of 0 or less falls back to 5 here and 3 below. With no Star3Time, 6 seconds
-		// left gives 3 stars, 4 gives 2, and 2 gives 1.
+		// A Star3Time of 0 or less falls back to 5 here, and a Star2Time of 0 or less to 3 below. With
+		// neither set, 6 seconds left gives 3 stars, 4 gives 2, and 2 gives 1.
 		if (timeLeft > (P_Levels.I.CurrentLevelGui.Star3Time > 0 ? P_Levels.I.CurrentLevelGui.Star3Time : 5))
 		{
       
@@ -35,7 +35,7 @@ public class ScoreSystem : MonoBehaviour
 			P_ScoreScreen.I.gradeText.text = "Pro Trucker";
 
 		}
-		else if (timeLeft >= (P_Levels.I.CurrentLevelGui.Star3Time > 0 ? P_Levels.I.CurrentLevelGui.Star3Time : 3))
+		else if (timeLeft >= (P_Levels.I.CurrentLevelGui.Star2Time > 0 ? P_Levels.I.CurrentLevelGui.Star2Time : 3))
 		{
 			starsCnt = 2;
 			P_ScoreScreen.I.gradeText.text = "Good Trucker";

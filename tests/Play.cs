@@ -32,6 +32,17 @@ public abstract class Play
         return _out.ToString();
     }
 
+    // Drives straight to the target spot and stops there.
+    protected string Park()
+    {
+        return Do("ReferenceManager PressedGas", "wait 1.6", "ReferenceManager PressedBrake", "ReferenceManager ReleaseGas", "wait 1");
+    }
+
+    protected static LevelGui Level(int number)
+    {
+        return GameObject.Find("Level" + number).GetComponent<LevelGui>();
+    }
+
     protected static bool Shows(PanelTween screen)
     {
         return screen.IsVisible;
