@@ -50,7 +50,7 @@ public static class Scenes
 
         Obj("TargetSpot[S]").AddComponent<TargetSpot>();
         GameObject start = Obj("StartingPosition");
-        Obj("Arrow").AddComponent<LookAtTargetSpot>();
+        At(Obj("Arrow"), new Vector3(0, 5, -10), 0).gameObject.AddComponent<LookAtTargetSpot>();
         ImlLevelEditorData map = new ImlLevelEditorData();
         map.levels.Add(new ImlLevelEditorData.Level { target = new Vector3(0, 0, 15) });
         map.levels.Add(new ImlLevelEditorData.Level { startAngle = 90, target = new Vector3(20, 0, 0), targetAngle = 270 });

@@ -8,7 +8,7 @@ public class LookAtTargetSpot : BMBSingleton<LookAtTargetSpot>
 	private float distance;
 	void Start () 
 	{
-		
+		GetTargetSpot();
 	}
 
 	public void GetTargetSpot()

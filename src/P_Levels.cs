@@ -172,6 +172,8 @@ public class P_Levels : GuiBMB<P_Levels>
         EnableSelectedVehicleFromVehicleSelection();
         // The high score screen labels its list with this number.
         lastLevelPlayed = CurrentLevelCnt;
+        // After enough level starts the rate prompt shows over the level.
+        RateApp();
     }
 
     private void PlaceVehicleAtLevelStartingPosition()
