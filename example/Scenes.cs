@@ -70,7 +70,7 @@ public static class Scenes
         PlatformDependantManager platform = Obj("PlatformDependantManager").AddComponent<PlatformDependantManager>();
 
         Obj("Floor", null, "Floor");
-        Obj("Obstacle");
+        Obj("Obstacle").AddComponent<Collider>();
         Obj("Explosion", null, "Explosion").AddComponent<Collider>();
         Obj("AIBoxDestroyer").AddComponent<DestroyAIBox>();
         Obj("Windmill").AddComponent<RotateObject>();

@@ -40,6 +40,7 @@ namespace UnityEngine
       Page("", 0);
       Screen.SetResolution(800, 600, false);
       AudioListener.volume = 1;
+      QualitySettings.SetQualityLevel(5);
     }
 
     public static void Page(string url, float streamSeconds)

@@ -45,4 +45,38 @@ public class MenuTests : Play
         Assert.True(Shows(P_Credits.PT));
         Assert.Contains("screens: P_MainMenu\n", Do("P_MainMenu Back"));
     }
+
+    [Fact]
+    public void OptionsSetAndSaveTheVolumeToggleFullScreenAndSetTheDifficulty()
+    {
+        Level1();
+        Assert.Equal(0, QualitySettings.GetQualityLevel());
+        Assert.Contains("VolumeValue: \"46\"", Do("VolumeSlider value 0.456"));
+        Assert.Contains("VolumeValue: \"Off\"", Do("VolumeSlider value 0"));
+        Assert.Equal(0, AudioListener.volume);
+        Level1();
+        Assert.Equal("Off", GameObject.Find("VolumeValue").GetComponent<UILabel>().text);
+        Assert.Equal(0, AudioListener.volume);
+
+        Do("P_Options ToggleFullscreen");
+        Assert.True(Screen.fullScreen && Screen.width == 1920 && Screen.height == 1080);
+        Do("P_Options ToggleFullscreen");
+        Assert.False(Screen.fullScreen || Screen.width != 800 || Screen.height != 600);
+        foreach (P_Difficulty.Difficulty level in new[] { P_Difficulty.Difficulty.Hard, P_Difficulty.Difficulty.Easy, P_Difficulty.Difficulty.Medium })
+        {
+            Do("P_Options " + level);
+            Assert.Equal(level, P_Difficulty.I.SelectedDifficulty);
+        }
+    }
+
+    [Fact]
+    public void SpeakerTogglesTheVolumeAndItsIcon()
+    {
+        Level1();
+        Assert.Contains("SpeakerIcon: SoundOffclick", Do("Speakers ToggleSpeaker"));
+        Assert.Equal(0, AudioListener.volume);
+        Assert.Equal("SoundOffclick", GameObject.Find("SpeakerIcon").GetComponent<UIButton>().pressedSprite);
+        Assert.Contains("SpeakerIcon: SoundOnclick", Do("Speakers ToggleSpeaker"));
+        Assert.Equal(1, AudioListener.volume);
+    }
 }

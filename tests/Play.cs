@@ -17,9 +17,9 @@ public abstract class Play
     }
 
     // The example's game scene, opened on the main menu as the preloader leaves it.
-    protected static void Level1()
+    protected static void Level1(string url = "")
     {
-        Program.Start("");
+        Program.Start(url);
         Host.LoadScene("Level1");
         Program.Command("wait 0.4");
     }
