@@ -104,7 +104,7 @@ public static class Program
     // What a player sees: the screens that show, then each label and sprite that changed.
     private static void Show()
     {
-        List<Component> live = Host.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Component>()).ToList();
+        Component[] live = UnityEngine.Object.FindObjectsOfType<Component>();
         Console.WriteLine("  screens: " + string.Join(", ", live.OfType<PanelTween>().Where(p => p.IsVisible).Select(p => p.name)));
         foreach (Component c in live)
         {

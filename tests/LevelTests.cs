@@ -12,7 +12,7 @@ public class LevelTests : Play
         Assert.True(GameObject.Find("Level2/Lock").GetComponent<UISprite>().enabled);
         Assert.Equal("Icon_BW_0003", GameObject.Find("Level1/Star1").GetComponent<UISprite>().spriteName);
         Do("P_MainMenu StartGame", "Level2 OnClick");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
         Assert.False(ReferenceManager.I.player.inGame);
     }
 
@@ -44,7 +44,7 @@ public class LevelTests : Play
         Transform bus = ReferenceManager.I.player.transform;
         Assert.Equal(new Vector3(20, 0, 0), TargetSpot.I.transform.position);
         Assert.Equal(P_Levels.I.startingPosition.position, bus.position);
-        Assert.True(Shows(P_HUD.PT) && P_HUD.I.steeringWheel.enabled && ParkingChecker.I.enabled);
+        Assert.True(P_HUD.PT.IsVisible && P_HUD.I.steeringWheel.enabled && ParkingChecker.I.enabled);
         Assert.InRange(MinuteCounter.I.timer, 39, 39.9f);
         Assert.Equal(1, P_HUD.I.healthBar.value);
         Assert.Equal(1, ReferenceManager.I.carControl.handbrakeInput);
@@ -95,15 +95,15 @@ public class LevelTests : Play
         Assert.DoesNotContain("Ad:", Do("collide Bus Floor 5"));
         Assert.Contains("Ad: interstitial asked for", Do("collide Bus Obstacle 5"));
         GameObject fire = ReferenceManager.I.playerHealth.fire;
-        Assert.True(Shows(P_YouLostScreen.PT) && fire.activeSelf);
+        Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf);
         Assert.Equal(Vector3.zero, ReferenceManager.I.player.rigidbody.velocity);
         Assert.DoesNotContain("Ad:", Do("collide Bus Obstacle 5"));
 
         Do("P_YouLostScreen Replay");
         Assert.Null(GameObject.Find("housead"));
-        Assert.True(Shows(P_HUD.PT) && !fire.activeSelf && ReferenceManager.I.player.inGame);
+        Assert.True(P_HUD.PT.IsVisible && !fire.activeSelf && ReferenceManager.I.player.inGame);
         Do("collide Bus Obstacle 5", "P_YouLostScreen LoadLevels");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
     }
 
     [Fact]
@@ -114,7 +114,7 @@ public class LevelTests : Play
         Do("Level3 OnClick");
         Park();
         Do("P_PostScoresScreen FadePanelIn", "P_PostScoresScreen Continue");
-        Assert.True(Shows(P_GameCompletedScreen.PT));
+        Assert.True(P_GameCompletedScreen.PT.IsVisible);
         Assert.Equal(1, P_Levels.I.CurrentLevelCnt);
         Assert.Equal(3, P_Levels.I.LevelUnlockedCnt);
     }

@@ -15,9 +15,9 @@ public class LinkTests : Play
             Assert.Contains("Opened market://search?q=pub:JalbeRex", Do("C_HUDWWW " + click));
 
         Do("P_LoadingScreen Wait", "wait 2.4");
-        Assert.False(Shows(P_Levels.PT));
+        Assert.False(P_Levels.PT.IsVisible);
         Do("wait 0.4");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
     }
 
     [Theory]

@@ -27,7 +27,7 @@ public class MenuTests : Play
     public void GameStartsOnTheMainMenuWithInputAndSteeringWheelOff()
     {
         Level1();
-        Assert.True(Shows(P_MainMenu.PT));
+        Assert.True(P_MainMenu.PT.IsVisible);
         Assert.False(ReferenceManager.I.carControl.readUserInput);
         Assert.False(P_HUD.I.steeringWheel.enabled);
     }
@@ -37,12 +37,12 @@ public class MenuTests : Play
     {
         Level1();
         Assert.Contains("Ad: interstitial asked for", Do("P_MainMenu StartGame"));
-        Assert.True(Shows(P_Levels.PT));
-        Assert.False(Shows(P_MainMenu.PT) || P_MainMenu.PT.GetComponent<UIPanel>().enabled);
+        Assert.True(P_Levels.PT.IsVisible);
+        Assert.False(P_MainMenu.PT.IsVisible || P_MainMenu.PT.GetComponent<UIPanel>().enabled);
         Assert.DoesNotContain("Ad:", Do("P_Levels Back", "P_MainMenu StartGame"));
         foreach (string screen in new[] { "P_Levels Back", "P_MainMenu Tutorial", "P_Tutorial Continue", "P_MainMenu Options", "P_Options Back", "P_MainMenu Credits" })
             Do(screen);
-        Assert.True(Shows(P_Credits.PT));
+        Assert.True(P_Credits.PT.IsVisible);
         Assert.Contains("screens: P_MainMenu\n", Do("P_MainMenu Back"));
     }
 

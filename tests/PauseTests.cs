@@ -11,15 +11,15 @@ public class PauseTests : Play
         Transform bus = ReferenceManager.I.player.transform;
         Vector3 stopped = bus.position;
         Do("wait 1");
-        Assert.True(Shows(P_PauseMenu.PT));
+        Assert.True(P_PauseMenu.PT.IsVisible);
         Assert.Equal(stopped, bus.position);
 
         Do("P_PauseMenu Continue", "wait 0.2");
-        Assert.True(Shows(P_HUD.PT) && !Shows(P_PauseMenu.PT));
+        Assert.True(P_HUD.PT.IsVisible && !P_PauseMenu.PT.IsVisible);
         Assert.NotEqual(stopped, bus.position);
 
         Do("key Escape", "P_PauseMenu MainMenu", "wait 1");
-        Assert.True(Shows(P_MainMenu.PT) && !Shows(P_HUD.PT));
+        Assert.True(P_MainMenu.PT.IsVisible && !P_HUD.PT.IsVisible);
         Assert.Equal(1, Time.timeScale);
     }
 }

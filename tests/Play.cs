@@ -42,9 +42,4 @@ public abstract class Play
     {
         return GameObject.Find("Level" + number).GetComponent<LevelGui>();
     }
-
-    protected static bool Shows(PanelTween screen)
-    {
-        return screen.IsVisible;
-    }
 }

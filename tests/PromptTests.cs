@@ -11,16 +11,16 @@ public class PromptTests : Play
         Level1();
         for (int i = 1; i < 12; i++) Do("Level1 OnClick");
         Do("Level1 OnClick");
-        Assert.False(Shows(P_RateUsScreen.PT));
+        Assert.False(P_RateUsScreen.PT.IsVisible);
         Do("wait 0.7", "ReferenceManager PressedGas", "wait 0.5");
-        Assert.True(Shows(P_RateUsScreen.PT));
+        Assert.True(P_RateUsScreen.PT.IsVisible);
         Assert.Equal(Vector3.zero, ReferenceManager.I.player.rigidbody.velocity);
 
         Assert.Equal(opensStore, Do("P_RateUsScreen " + answer).Contains("Opened market://"));
-        Assert.True(Shows(P_HUD.PT) && ReferenceManager.I.carControl.readUserInput);
+        Assert.True(P_HUD.PT.IsVisible && ReferenceManager.I.carControl.readUserInput);
         for (int i = 0; i < 12; i++) Do("Level1 OnClick");
         Do("wait 1");
-        Assert.False(Shows(P_RateUsScreen.PT));
+        Assert.False(P_RateUsScreen.PT.IsVisible);
     }
 
     [Fact]

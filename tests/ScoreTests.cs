@@ -10,14 +10,14 @@ public class ScoreTests : Play
         Do("Level1 OnClick");
         Assert.Contains("Ad: interstitial asked for", Park());
         Assert.NotNull(GameObject.Find("housead"));
-        Assert.True(Shows(P_ScoreScreen.PT));
+        Assert.True(P_ScoreScreen.PT.IsVisible);
         Assert.Equal(3, Level(1).Stars);
         Assert.True(Level(2).IsUnlocked);
         Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevelGui"));
         Do("wait 20");
         Assert.Equal(ReferenceManager.I.scoreSystem.roundScore.ToString("000"), P_ScoreScreen.I.scoreLabel.text);
         Do("P_ScoreScreen Continue");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
     }
 
     [Theory]
@@ -43,17 +43,17 @@ public class ScoreTests : Play
         dreamloLeaderBoard board = dreamloLeaderBoard.GetSceneDreamloLeaderboard();
         for (int i = 1; i <= 21; i++) board.AddScore("P" + i, i * 10);
         Do("Level2 OnClick", "key Escape", "P_PauseMenu MainMenu", "P_MainMenu HighScores");
-        Assert.True(Shows(P_ShowScoresScreen.PT));
+        Assert.True(P_ShowScoresScreen.PT.IsVisible);
         Assert.Equal(" Level 2", P_ShowScoresScreen.I.hsLevelNum.text);
         Assert.StartsWith("P21\nP20\n", P_ShowScoresScreen.I.hsUser.text);
         Assert.StartsWith("210\n200\n", P_ShowScoresScreen.I.hsScoreLabel.text);
         Assert.Equal(20, P_ShowScoresScreen.I.hsUser.text.Split('\n').Length - 1);
 
         Do("trigger Bus Explosion", "P_ShowScoresScreen Continue");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
         Assert.Equal(0, ReferenceManager.I.scoreSystem.roundScore);
         Do("P_Levels Back", "P_MainMenu HighScores", "P_ShowScoresScreen LoadLevels");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
     }
 
     [Fact]
@@ -67,13 +67,13 @@ public class ScoreTests : Play
         Assert.Equal("You must type your name!", P_PostScoresScreen.I._statusLabel.text);
 
         Do("NameInput value Ann", "P_PostScoresScreen PostScores");
-        Assert.True(Shows(P_ShowScoresScreen.PT));
+        Assert.True(P_ShowScoresScreen.PT.IsVisible);
         Do("trigger Bus Explosion", "NameInput value Bob", "P_PostScoresScreen PostScores");
         Assert.Equal("Bob\nAnn\n", P_ShowScoresScreen.I.hsUser.text);
         Assert.Equal((score + 500) + "\n" + score + "\n", P_ShowScoresScreen.I.hsScoreLabel.text);
 
         Do("P_PostScoresScreen Continue");
-        Assert.True(Shows(P_Levels.PT));
+        Assert.True(P_Levels.PT.IsVisible);
         Assert.Equal(0, ReferenceManager.I.scoreSystem.roundScore);
     }
 }
