@@ -88,6 +88,8 @@ public class GameManager : BMBSingleton<GameManager>
 	  
 	  
 	  MinuteCounter.I.enabled = false;
+	  // Out of play nothing parks, so a vehicle stopped near the spot after a crash or a menu scores nothing.
+	  ParkingChecker.I.enabled = false;
 	  
 	  
 	  ReferenceManager.I.carControl.StopCar();

@@ -91,11 +91,11 @@ public class LevelTests : Play
     public void CrashShowsTheLostScreenAndReplayRestartsTheLevel()
     {
         Level1();
-        Do("Level1 OnClick", "ReferenceManager PressedGas");
+        Do("Level1 OnClick", "ReferenceManager PressedGas", "wait 1.5");
         Assert.DoesNotContain("Ad:", Do("collide Bus Floor 5"));
-        Assert.Contains("Ad: interstitial asked for", Do("collide Bus Obstacle 5"));
+        Assert.Contains("Ad: interstitial asked for", Do("collide Bus Obstacle 5", "wait 0.2"));
         GameObject fire = ReferenceManager.I.playerHealth.fire;
-        Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf);
+        Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf && Level(1).Stars == 0);
         Assert.Equal(Vector3.zero, ReferenceManager.I.player.rigidbody.velocity);
         Assert.DoesNotContain("Ad:", Do("collide Bus Obstacle 5"));
 

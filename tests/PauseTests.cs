@@ -18,8 +18,8 @@ public class PauseTests : Play
         Assert.True(P_HUD.PT.IsVisible && !P_PauseMenu.PT.IsVisible);
         Assert.NotEqual(stopped, bus.position);
 
-        Do("key Escape", "P_PauseMenu MainMenu", "wait 1");
-        Assert.True(P_MainMenu.PT.IsVisible && !P_HUD.PT.IsVisible);
+        Do("wait 0.9", "key Escape", "P_PauseMenu MainMenu", "wait 1");
+        Assert.True(P_MainMenu.PT.IsVisible && !P_HUD.PT.IsVisible && Level(1).Stars == 0);
         Assert.Equal(1, Time.timeScale);
     }
 }
