@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -335,15 +336,35 @@ namespace UnityEngine
 
   public static class PlayerPrefs
   {
-    // Kept in memory, for as long as the program runs.
-    private static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+    // Kept between runs, as Unity keeps them, in one plain file beside the program: a line a key, with its type and
+    // value. Read at first use and written on each change; removing the file starts afresh.
+    private static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+    private static Dictionary<string, object> prefs;
 
-    public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-    public static float GetFloat(string key, float defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-    public static void SetInt(string key, int value) { prefs[key] = value; }
-    public static void SetFloat(string key, float value) { prefs[key] = value; }
-    public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-    public static void DeleteAll() { prefs.Clear(); }
+    private static Dictionary<string, object> Prefs
+    {
+      get
+      {
+        if (prefs != null) return prefs;
+        prefs = new Dictionary<string, object>();
+        if (File.Exists(file))
+          foreach (string[] w in File.ReadAllLines(file).Select(line => line.Split('\t')))
+            prefs[w[0]] = w[1] == "int" ? int.Parse(w[2], CultureInfo.InvariantCulture) : (object)float.Parse(w[2], CultureInfo.InvariantCulture);
+        return prefs;
+      }
+    }
+
+    private static void Save()
+    {
+      File.WriteAllLines(file, prefs.Select(p => p.Key + "\t" + (p.Value is int ? "int" : "float") + "\t" + ((IFormattable)p.Value).ToString(null, CultureInfo.InvariantCulture)));
+    }
+
+    public static int GetInt(string key, int defaultValue = 0) { return Prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+    public static float GetFloat(string key, float defaultValue = 0) { return Prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
+    public static void SetInt(string key, int value) { Prefs[key] = value; Save(); }
+    public static void SetFloat(string key, float value) { Prefs[key] = value; Save(); }
+    public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
+    public static void DeleteAll() { Prefs.Clear(); Save(); }
   }
 
   public struct Resolution
