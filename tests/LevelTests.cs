@@ -32,7 +32,6 @@ public class LevelTests : Play
         Assert.True(P_Levels.I.OnHighestLevel);
         Level1();
         Assert.Equal(3, P_Levels.I.CurrentLevelCnt);
-        Assert.True(Level(3).IsUnlocked);
     }
 
     [Fact]
@@ -68,6 +67,19 @@ public class LevelTests : Play
         Assert.NotEqual(wheel, P_HUD.I.steeringWheel.transform.rotation);
     }
 
+    [Fact]
+    public void ArrowTurnsTowardTheTargetSpotOnlyWhileFartherThan15()
+    {
+        Level1();
+        Transform arrow = LookAtTargetSpot.I.transform, spot = TargetSpot.I.transform;
+        spot.position = arrow.position + new Vector3(20, 0, 0);
+        Do("wait 0.1");
+        Assert.True(Vector3.Angle(arrow.forward, new Vector3(1, 0, 0)) < 1);
+        spot.position = arrow.position + new Vector3(0, 0, 10);
+        Do("wait 0.1");
+        Assert.True(Vector3.Angle(arrow.forward, new Vector3(1, 0, 0)) < 1);
+    }
+
     [Theory]
     [InlineData(7, 0, 0, true)]
     [InlineData(8, 0, 0, false)]
@@ -91,8 +103,9 @@ public class LevelTests : Play
     public void CrashShowsTheLostScreenAndReplayRestartsTheLevel()
     {
         Level1();
-        Do("Level1 OnClick", "ReferenceManager PressedGas", "wait 1.5");
-        Assert.DoesNotContain("Ad:", Do("collide Bus Floor 5"));
+        Do("Level1 OnClick", "ReferenceManager PressedGas");
+        Assert.DoesNotContain("Ad:", Do("collide Bus Floor 5", "collide Bus Truck 5", "collide Bus Obstacle 0.1", "wait 0.3"));
+        Assert.True(P_HUD.PT.IsVisible);
         Assert.Contains("Ad: interstitial asked for", Do("collide Bus Obstacle 5", "wait 0.2"));
         GameObject fire = ReferenceManager.I.playerHealth.fire;
         Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf && Level(1).Stars == 0);

@@ -27,7 +27,8 @@ public class LinkTests : Play
     public void HostsSuppressLinksHideLogosAndShowY8(string page, bool linksOpen, bool logosShown, bool y8Shown)
     {
         Level1(page);
-        Assert.Equal(linksOpen, Do("LinkManager ClickedFaceBook", "LinkManager ClickedLogo").Contains("Opened"));
+        string opened = Do("LinkManager Preloader", "LinkManager ClickedLogo", "LinkManager ClickedFaceBook", "LinkManager ClickedTwitter");
+        Assert.Equal(linksOpen ? 4 : 0, opened.Split("Opened").Length - 1);
         Assert.Equal(logosShown, LinkManager.I.BratalinLogos[0].activeSelf);
         Assert.Equal(y8Shown, LinkManager.I.y8.activeSelf);
         Assert.Equal(!page.Contains("bratalin.com"), Do("LinkManager ClickedMoreGames").Contains("Opened"));

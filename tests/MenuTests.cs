@@ -40,10 +40,10 @@ public class MenuTests : Play
         Assert.True(P_Levels.PT.IsVisible);
         Assert.False(P_MainMenu.PT.IsVisible || P_MainMenu.PT.GetComponent<UIPanel>().enabled);
         Assert.DoesNotContain("Ad:", Do("P_Levels Back", "P_MainMenu StartGame"));
-        foreach (string screen in new[] { "P_Levels Back", "P_MainMenu Tutorial", "P_Tutorial Continue", "P_MainMenu Options", "P_Options Back", "P_MainMenu Credits" })
-            Do(screen);
-        Assert.True(P_Credits.PT.IsVisible);
-        Assert.Contains("screens: P_MainMenu\n", Do("P_MainMenu Back"));
+        string[] presses = { "P_Levels Back", "P_MainMenu", "P_MainMenu Tutorial", "P_Tutorial", "P_Tutorial Continue", "P_MainMenu",
+            "P_MainMenu Options", "P_Options", "P_Options Back", "P_MainMenu", "P_MainMenu Credits", "P_Credits", "P_MainMenu Back", "P_MainMenu" };
+        for (int i = 0; i < presses.Length; i += 2)
+            Assert.Contains("screens: " + presses[i + 1] + "\n", Do(presses[i]));
     }
 
     [Fact]

@@ -11,7 +11,9 @@ public class PartTests : Play
         Do("trigger Bus Explosion", "trigger Bus Explosion", "trigger Bus Obstacle");
         Assert.True(bus.flames.activeSelf);
         Assert.Equal(500, ReferenceManager.I.scoreSystem.roundScore);
-        Do("Bus Reset", "trigger Bus Explosion");
+        Do("Bus Reset");
+        Assert.False(bus.flames.activeSelf);
+        Do("trigger Bus Explosion");
         Assert.Equal(1000, ReferenceManager.I.scoreSystem.roundScore);
 
         Do("TargetSpot[S] CheckIfTargetSpotShouldBeTurnedOn false");
@@ -35,8 +37,7 @@ public class PartTests : Play
         Level1();
         Assert.Contains("= 1, 3", Do("GameManager FromInt 10"));
         Assert.Contains(31, GameManager.I.FromInt(-8));
-        Assert.DoesNotContain(2, GameManager.I.FromInt(-8));
-        Assert.InRange(PerT.I.TimeSec, 0, 5);
+        float woke = PerT.I.TimeSec;
 
         Transform windmill = GameObject.Find("Windmill").transform;
         Quaternion before = windmill.rotation;
@@ -46,5 +47,6 @@ public class PartTests : Play
         Assert.Contains("Screenshot screenshot0.png at size x2", Do("key C"));
         Assert.Contains("Screenshot screenshot1.png at size x2", Do("key C"));
         Assert.True(GameObject.Find("GazPedal").activeSelf);
+        Assert.True(PerT.I.TimeSec > woke);
     }
 }

@@ -18,21 +18,9 @@ public class PromptTests : Play
 
         Assert.Equal(opensStore, Do("P_RateUsScreen " + answer).Contains("Opened market://"));
         Assert.True(P_HUD.PT.IsVisible && ReferenceManager.I.carControl.readUserInput);
+        Level1();
         for (int i = 0; i < 12; i++) Do("Level1 OnClick");
         Do("wait 1");
         Assert.False(P_RateUsScreen.PT.IsVisible);
-    }
-
-    [Fact]
-    public void ArrowTurnsTowardTheTargetSpotOnlyWhileFartherThan15()
-    {
-        Level1();
-        Transform arrow = LookAtTargetSpot.I.transform, spot = TargetSpot.I.transform;
-        spot.position = arrow.position + new Vector3(20, 0, 0);
-        Do("wait 0.1");
-        Assert.True(Vector3.Angle(arrow.forward, new Vector3(1, 0, 0)) < 1);
-        spot.position = arrow.position + new Vector3(0, 0, 10);
-        Do("wait 0.1");
-        Assert.True(Vector3.Angle(arrow.forward, new Vector3(1, 0, 0)) < 1);
     }
 }

@@ -11,6 +11,7 @@ public class ScoreTests : Play
         Assert.Contains("Ad: interstitial asked for", Park());
         Assert.NotNull(GameObject.Find("housead"));
         Assert.True(P_ScoreScreen.PT.IsVisible);
+        Assert.Equal("Pro Trucker", P_ScoreScreen.I.gradeText.text);
         Assert.Equal(3, Level(1).Stars);
         Assert.True(Level(2).IsUnlocked);
         Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevelGui"));
@@ -21,7 +22,6 @@ public class ScoreTests : Play
     }
 
     [Theory]
-    [InlineData(0, 3, "Pro Trucker")]
     [InlineData(10, 2, "Good Trucker")]
     [InlineData(20, 1, "Rookie!")]
     public void StarsAndGradeComeFromTheTimeLeftAgainstTheLevelsTwoTimes(int waitFirst, int stars, string grade)
