@@ -32,6 +32,7 @@ public class GameManager : BMBSingleton<GameManager>
     AdmobAd.Instance().Init("YOUR_ADMOB_AD_UNIT_ID");
     AdmobAd.Instance().LoadInterstitialAd();
     GameObject go = Instantiate(Resources.Load("housead")) as GameObject;
+    go.name = "housead";
 
     int cot;
     // cot receives the star count, from 1 to 3, that OnLevelComplete takes.
@@ -92,7 +93,7 @@ public class GameManager : BMBSingleton<GameManager>
 	  ParkingChecker.I.enabled = false;
 	  
 	  
-	  ReferenceManager.I.carControl.StopCar();
+	  if (ReferenceManager.I.carControl) ReferenceManager.I.carControl.StopCar();
 
 
 

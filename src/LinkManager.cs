@@ -24,9 +24,9 @@ public class LinkManager : BMBSingleton<LinkManager>
 	
 	void Start()
 	{
-	  // currentURL is the page the web build runs on, and it is sent as utm_source in the tracking
-	  // links.
-	  currentURL = Application.absoluteURL;
+	  // currentURL is the page the web build runs on, escaped, as it is sent as utm_source in the
+	  // tracking links.
+	  currentURL = System.Uri.EscapeDataString(Application.absoluteURL);
 
 	  // On the listed licensing host, every object in the logo array is hidden.
 	  if (Application.absoluteURL.Contains("http://www.flashgamelicense.com") ||

@@ -29,8 +29,8 @@ public class P_RateUsScreen : GuiBMB<P_RateUsScreen>
 		// Yes and no both store 1, so the prompt is not offered again after either answer.
 		hasBeenRated = 1;
 		PlayerPrefs.SetInt( "RatedBefore" , hasBeenRated );
-		// Opens androidLink on every platform.
-		Application.OpenURL ( androidLink );
+		// Opens iosLink on iOS devices and androidLink everywhere else.
+		Application.OpenURL ( Application.platform == RuntimePlatform.IPhonePlayer ? iosLink : androidLink );
 
 		GuiManager.I.FadeOutAll();
 		GuiManager.I.FadeInAShitTone( P_HUD.PT );

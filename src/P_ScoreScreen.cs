@@ -62,14 +62,14 @@ public class P_ScoreScreen : GuiBMB<P_ScoreScreen>
 
     /// <summary>
     /// Counts the label up toward the round score, moving 2% of what is left each frame. For 1000
-    /// it shows 020, then 040 (39.6 rounded), and slows near the end. A score of 0 or less skips
-    /// the loop.
+    /// it shows 020, then 040 (39.6 rounded), and slows near the end. The loop ends once less than
+    /// half a point is left, and a score of 0 or less skips it.
     /// </summary>
     private IEnumerator CR_ShowFinalScore()
     {
         float amount = BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore;
         float current = 0;
-        while(amount > 0)
+        while(amount > 0.5f)
         {
             yield return new WaitForEndOfFrame();
             float add = amount * 0.02f;

@@ -81,6 +81,7 @@ public class PanelTween : BMB
   public void FadePanelToAlpha(float targetAlpha, float time = TRANSITION_SPEED)
   {
     StopIfRunning();
+    if (targetAlpha > 0) _panel.enabled = true;
     _ta = UITweener.Begin<TweenAlpha>(gameObject, time);
     _ta.from = Alpha;
     _ta.to = targetAlpha;
@@ -92,6 +93,7 @@ public class PanelTween : BMB
   public void FadePanelIn(float time = TRANSITION_SPEED)
   {
     StopIfRunning();
+    _panel.enabled = true;
     _ta = UITweener.Begin<TweenAlpha>(gameObject, time);
     _ta.from = Alpha;
     _ta.to = 1;

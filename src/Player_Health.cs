@@ -39,6 +39,7 @@ public class Player_Health : MonoBehaviour
 	  AdmobAd.Instance().Init("YOUR_ADMOB_AD_UNIT_ID");
 	  AdmobAd.Instance().LoadInterstitialAd();
 	  GameObject go = Instantiate(Resources.Load("housead")) as GameObject;
+	  go.name = "housead";
 			triggered = true;
 		}
 		GameManager.I.DisablePlayer();

@@ -15,7 +15,7 @@ public class RotateObject : MonoBehaviour
 
 	// Update is called once per frame
 	public void Update () {
-		transform.Rotate(0f, rotateSpeed * Time.deltaTime, 90);
+		transform.Rotate(0f, rotateSpeed * Time.deltaTime, 90 * Time.deltaTime);
 	}
 
 }

@@ -8,9 +8,8 @@ public class VehicleControlSelection : MonoBehaviour
 	public void Update()
 	{
 		
-	// Rotate is relative, so the mouse y is added as degrees every frame and the wheel keeps
-	// spinning.
-	steeringWheel.transform.Rotate(0, 0, Input.mousePosition.y);		
+	// The wheel's angle in degrees is the mouse y, so it follows the mouse and holds still with it.
+	steeringWheel.transform.localRotation = Quaternion.Euler(0, 0, Input.mousePosition.y);		
 		
 	}
 }

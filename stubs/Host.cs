@@ -1,6 +1,6 @@
 // Part of the Unity engine stand-in: what the host around the engine does and Unity's API lacks. It builds a scene
-// for a name, runs frames, presses keys, moves the mouse, delivers collisions and triggers, and sets the page's
-// address and stream progress for the web build.
+// for a name, runs frames, presses keys, moves the mouse, delivers collisions and triggers, and sets the device and,
+// for the web build, the page's address and stream progress.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +38,7 @@ namespace UnityEngine
       clock = realtime = 0;
       Time.timeScale = 1;
       Page("", 0);
+      Device(RuntimePlatform.Android);
       Screen.SetResolution(800, 600, false);
       AudioListener.volume = 1;
       QualitySettings.SetQualityLevel(5);
@@ -48,6 +49,9 @@ namespace UnityEngine
       Application.absoluteURL = url;
       StreamSeconds = streamSeconds;
     }
+
+    // The device that the build runs on; a fresh start is on Android.
+    public static void Device(RuntimePlatform platform) { Application.platform = platform; }
 
     // Replaces the scene, keeping DontDestroyOnLoad objects: Awake and OnEnable, then OnLevelWasLoaded.
     public static void LoadScene(string name)

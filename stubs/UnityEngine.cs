@@ -40,11 +40,11 @@ namespace UnityEngine
       t.gameObject.kept = true;
     }
 
-    // The copy keeps the name, so GameObject.Find finds it; the game's prefabs are blank, so it holds no components.
+    // The copy is named with a "(Clone)" suffix, as Unity names it; the game's prefabs are blank, so it holds no components.
     public static T Instantiate<T>(T original) where T : Object
     {
       GameObject source = original as GameObject;
-      return new GameObject(source.name) { tag = source.tag } as T;
+      return new GameObject(source.name + "(Clone)") { tag = source.tag } as T;
     }
 
     public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
@@ -301,6 +301,8 @@ namespace UnityEngine
 
   public enum KeyCode { None, C, Escape }
 
+  public enum RuntimePlatform { Android, IPhonePlayer }
+
   public static class Input
   {
     public static Vector3 mousePosition { get; internal set; }
@@ -316,6 +318,7 @@ namespace UnityEngine
   public static class Application
   {
     public static string absoluteURL { get; internal set; } = "";
+    public static RuntimePlatform platform { get; internal set; }
 
     public static void OpenURL(string url) { Console.WriteLine("Opened " + url); }
 

@@ -61,10 +61,9 @@ public class LevelTests : Play
         Do("Level1 OnClick", "ReferenceManager PressedGas", "wait 0.5", "mouse 0 30");
         Rigidbody bus = ReferenceManager.I.player.rigidbody;
         Assert.True(bus.velocity.z > 3);
-        Quaternion wheel = P_HUD.I.steeringWheel.transform.rotation;
         Do("ReferenceManager PressedBrake", "ReferenceManager ReleaseGas");
         Assert.Equal(Vector3.zero, bus.velocity);
-        Assert.NotEqual(wheel, P_HUD.I.steeringWheel.transform.rotation);
+        Assert.Equal(Quaternion.Euler(0, 0, 30), P_HUD.I.steeringWheel.transform.rotation);
     }
 
     [Fact]
@@ -108,7 +107,7 @@ public class LevelTests : Play
         Assert.True(P_HUD.PT.IsVisible);
         Assert.Contains("Ad: interstitial asked for", Do("collide Bus Obstacle 5", "wait 0.2"));
         GameObject fire = ReferenceManager.I.playerHealth.fire;
-        Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf && Level(1).Stars == 0);
+        Assert.True(P_YouLostScreen.PT.IsVisible && fire.activeSelf && Level(1).Stars == 0 && GameObject.Find("housead"));
         Assert.Equal(Vector3.zero, ReferenceManager.I.player.rigidbody.velocity);
         Assert.DoesNotContain("Ad:", Do("collide Bus Obstacle 5"));
 

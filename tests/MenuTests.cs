@@ -44,6 +44,9 @@ public class MenuTests : Play
             "P_MainMenu Options", "P_Options", "P_Options Back", "P_MainMenu", "P_MainMenu Credits", "P_Credits", "P_MainMenu Back", "P_MainMenu" };
         for (int i = 0; i < presses.Length; i += 2)
             Assert.Contains("screens: " + presses[i + 1] + "\n", Do(presses[i]));
+        P_MainMenu.I.Options();
+        Host.Frame();
+        Assert.True(P_Options.PT.IsVisible && P_Options.PT.GetComponent<UIPanel>().enabled);
     }
 
     [Fact]

@@ -19,6 +19,10 @@ public class ScoreTests : Play
         Assert.Equal(ReferenceManager.I.scoreSystem.roundScore.ToString("000"), P_ScoreScreen.I.scoreLabel.text);
         Do("P_ScoreScreen Continue");
         Assert.True(P_Levels.PT.IsVisible);
+        Do("P_Levels Back", "P_MainMenu HighScores", "P_ShowScoresScreen Continue", "Level1 OnClick", "wait 31");
+        Assert.Null(GameObject.Find("housead"));
+        Park();
+        Assert.Equal("000", P_ScoreScreen.I.scoreLabel.text);
     }
 
     [Theory]
