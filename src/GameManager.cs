@@ -34,11 +34,11 @@ public class GameManager : BMBSingleton<GameManager>
     GameObject go = Instantiate(Resources.Load("housead")) as GameObject;
     go.name = "housead";
 
-    int cot;
-    // cot receives the star count, from 1 to 3, that OnLevelComplete takes.
-    ReferenceManager.I.scoreSystem.ScoreWorkOut(out cot);
+    int starsCnt;
+    // ScoreWorkOut gives the star count, from 1 to 3, that OnLevelComplete takes.
+    ReferenceManager.I.scoreSystem.ScoreWorkOut(out starsCnt);
 
-    P_Levels.I.OnLevelComplete(cot);
+    P_Levels.I.OnLevelComplete(starsCnt);
     DisablePlayer();
     GuiManager.I.FadeOutAll();
 

@@ -5,7 +5,7 @@ public class Health : BMBSingleton<Health>
 	public int health = 100;
 	public int damage = 0;
 
-  public void  _Health(int amount)
+  public void  LoseHealth(int amount)
   {
     // health can drop below zero, and LoseGame then runs on every further hit.
     health -= amount;
@@ -14,7 +14,7 @@ public class Health : BMBSingleton<Health>
 
   public void Damage(int amount)
   {
-    _Health(amount);
+    LoseHealth(amount);
   }
 
   public void LoseGame()
