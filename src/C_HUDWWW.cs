@@ -7,7 +7,6 @@ public class C_HUDWWW : MonoBehaviour
 {
   public static C_HUDWWW I = null;
 
-  [HideInInspector]
   void OnEnable()
   {
     I = this;

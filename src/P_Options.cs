@@ -20,7 +20,7 @@ public class P_Options : GuiBMB<P_Options> // you find this class in the option 
         // Forces the lowest quality level on every start, over any earlier choice.
         QualitySettings.SetQualityLevel(0);
 
-        _volumeSlider.onChange.Add(new EventDelegate(new EventDelegate.Callback(OnVolumeSliderChange))); // This sets the volume, whenever setting the volume to 0 then no music
+        _volumeSlider.onChange.Add(new EventDelegate(OnVolumeSliderChange)); // This sets the volume, whenever setting the volume to 0 then no music
         // On a first run there is no saved volume, so it starts at full (1).
         _volumeSlider.value = PlayerPrefs.GetFloat("Volume", 1);
         // Called directly as well, so the label, listener volume and saved value match the slider

@@ -2,12 +2,10 @@ using UnityEngine;
 
 public class P_YouLostScreen : GuiBMB<P_YouLostScreen>
 {
-    public P_YouLostScreen() : base() { }
-
     public void LoadLevels()
     {
         BMBSingleton<GuiManager>.I.FadeOutAll();
-        BMBSingleton<GuiManager>.I.FadeInAShitTone(new PanelTween[] { GuiBMB<P_Levels>.PT });
+        BMBSingleton<GuiManager>.I.FadeInAShitTone(GuiBMB<P_Levels>.PT);
     }
     public void Replay()
     {
