@@ -42,7 +42,7 @@ public class GameManager : BMBSingleton<GameManager>
     DisablePlayer();
     GuiManager.I.FadeOutAll();
 
-    GuiManager.I.FadeInAShitTone(GuiBMB<P_ScoreScreen>.PT);
+    GuiManager.I.FadeInAShitTone(P_ScoreScreen.PT);
 		ParkingChecker.I.enabled = false;
 
     // Clearing inGame stops Escape from toggling pause while the score screen is up.

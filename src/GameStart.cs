@@ -7,7 +7,7 @@ public class GameStart : MonoBehaviour
 	public void Start()
 	{
 		// The scene opens on the main menu, with driving input and the steering wheel turned off.
-		GuiManager.I.FadeInAShitTone(GuiBMB<P_MainMenu>.PT);
+		GuiManager.I.FadeInAShitTone(P_MainMenu.PT);
 		GameManager.I.DisablePlayer();
 		
 		P_HUD.I.steeringWheel.enabled = false;

@@ -10,6 +10,6 @@ public class P_HUD : GuiBMB<P_HUD>
 
     public void UpdateHealthBar()
     {
-        healthBar.value = BMBSingleton<ReferenceManager>.I.playerHealth.MPlayerHealth / 100f;
+        healthBar.value = ReferenceManager.I.playerHealth.MPlayerHealth / 100f;
     }
 }

@@ -85,10 +85,10 @@ public class P_Levels : GuiBMB<P_Levels>
         UpdateAllLevelGui(); //this code right here is updating the stars the player has managed to achieve in this level
         // Inside this function is a foreach loop, do not type more code inside this function because it is looped!!
 
-        BMBSingleton<ReferenceManager>.I.playerHealth.MPlayerHealth = 100f; // this reseting the health on the health bar for when the player next loads a level, if I didnt this then the health would still appear low at the beginning.
+        ReferenceManager.I.playerHealth.MPlayerHealth = 100f; // this reseting the health on the health bar for when the player next loads a level, if I didnt this then the health would still appear low at the beginning.
 
         // this is where we remove the joystick, otherwise when were at the score screen our player would drive off and stuff up all the employees navigation
-        BMBSingleton<P_HUD>.I.steeringWheel.enabled = false;
+        P_HUD.I.steeringWheel.enabled = false;
     }
 
     public void UpdateAllLevelGui()
@@ -141,16 +141,16 @@ public class P_Levels : GuiBMB<P_Levels>
         GameManager.I.EnablePlayer();
 
         // minute counter and reset health    
-        BMBSingleton<MinuteCounter>.I.timer = CurrentLevelGui.TimeToComplete;
-        BMBSingleton<MinuteCounter>.I.ResetAnalyticsTimer(); // this is reseting the time the player has for that level when they have completed it once so they dont get gifted with extra time!
+        MinuteCounter.I.timer = CurrentLevelGui.TimeToComplete;
+        MinuteCounter.I.ResetAnalyticsTimer(); // this is reseting the time the player has for that level when they have completed it once so they dont get gifted with extra time!
 
-        BMBSingleton<ReferenceManager>.I.playerHealth.ResetHealth();
-        BMBSingleton<P_HUD>.I.UpdateHealthBar();
+        ReferenceManager.I.playerHealth.ResetHealth();
+        P_HUD.I.UpdateHealthBar();
 
         // now we need to enable the joystick again, I disabled it during the score screen so that the player could not drive off and mess up the levels.
-        BMBSingleton<P_HUD>.I.steeringWheel.enabled = true;
+        P_HUD.I.steeringWheel.enabled = true;
 
-        BMBSingleton<ReferenceManager>.I.player.inGame = true; // this enables the users control of the vehicle
+        ReferenceManager.I.player.inGame = true; // this enables the users control of the vehicle
 
         // A pause or a menu can leave time slowed or stopped, so any scale below 1 is put back to
         // normal speed before the level runs.
@@ -159,10 +159,10 @@ public class P_Levels : GuiBMB<P_Levels>
             Time.timeScale = 1f; // This is to fix the time
         }
 
-        if( !BMBSingleton<ReferenceManager>.I.carControl.enabled )
+        if( !ReferenceManager.I.carControl.enabled )
             Debug.LogError("This is not enabled");
 
-        BMBSingleton<ParkingChecker>.I.enabled = true;
+        ParkingChecker.I.enabled = true;
         // The vehicle is placed, given to the camera and braked before input is turned on in
         // EnableSelectedVehicleFromVehicleSelection, so it cannot move during setup.
         PlaceVehicleAtLevelStartingPosition();
@@ -178,28 +178,28 @@ public class P_Levels : GuiBMB<P_Levels>
 
     private void PlaceVehicleAtLevelStartingPosition()
     {
-        BMBSingleton<P_VehicleSelection>.I.PlaceVehicleAtStartingPosition();
+        P_VehicleSelection.I.PlaceVehicleAtStartingPosition();
     }
 
     private void SetVehicleCameraTarget() // this is the camera and it needs to know which vehicle its going to follow !
     {
-        BMBSingleton<CamSmoothFollow>.I.target = BMBSingleton<VehicleSelection>.I.SelectedVehicle.GetComponent<Transform>();
+        CamSmoothFollow.I.target = VehicleSelection.I.SelectedVehicle.GetComponent<Transform>();
     }
 
     private void EnableSelectedVehicleFromVehicleSelection() // enabling the vehicle
     {
         // References are refreshed first so carControl points at the vehicle that is now selected.
-        BMBSingleton<ReferenceManager>.I.RefreshRefrences();
-        BMBSingleton<P_VehicleSelection>.I.EnableSelectedVehicle();
+        ReferenceManager.I.RefreshRefrences();
+        P_VehicleSelection.I.EnableSelectedVehicle();
     }
 
     public void ResetPlayer() // resets the brakes and stops the vehicle, this happens so if you start a level the vehicle does not roll off the start zone!
     {
         // Full brake and handbrake plus zero velocity, so nothing left from the last run moves the
         // vehicle.
-        BMBSingleton<ReferenceManager>.I.carControl.brakeInput = 1;
-        BMBSingleton<ReferenceManager>.I.carControl.handbrakeInput = 1;
-        BMBSingleton<ReferenceManager>.I.player.rigidbody.velocity = Vector3.zero;
+        ReferenceManager.I.carControl.brakeInput = 1;
+        ReferenceManager.I.carControl.handbrakeInput = 1;
+        ReferenceManager.I.player.rigidbody.velocity = Vector3.zero;
     }
 
     // Current level gui
@@ -253,17 +253,17 @@ public class P_Levels : GuiBMB<P_Levels>
 
         // Input is cut so the vehicle stays still behind the prompt. The rate screen buttons turn
         // it back on.
-        BMBSingleton<ReferenceManager>.I.carControl.readUserInput = false;
+        ReferenceManager.I.carControl.readUserInput = false;
         // Restarts the count toward the next prompt.
         levelsPlayed = 0;
     }
 
     private void RateApp() // rate the app!
     {
-        if( levelsPlayed >= 12 && BMBSingleton<P_RateUsScreen>.I.hasBeenRated < 1 )
+        if( levelsPlayed >= 12 && P_RateUsScreen.I.hasBeenRated < 1 )
         {
             // this stops the car, so when you land on the rate my app screen you dont keep on driving otherwise the player will go off the screen!
-            BMBSingleton<ReferenceManager>.I.carControl.StopCar();
+            ReferenceManager.I.carControl.StopCar();
 
             StartCoroutine ( CR_ShowLoadingScreenAfterCompleted() );
         }
@@ -274,7 +274,7 @@ public class P_Levels : GuiBMB<P_Levels>
         //This function is run on click so that player can change their vehicles!
 
         GuiManager.I.FadeOutAll();
-        BMBSingleton<ReferenceManager>.I.playerHealth.ResetHealth();
+        ReferenceManager.I.playerHealth.ResetHealth();
 
         // The gameplay camera goes off and the selection camera on. LoadLevels in
         // P_VehicleSelection switches them back.
@@ -282,12 +282,12 @@ public class P_Levels : GuiBMB<P_Levels>
         vehicleSelectionCamera.SetActive(true); // turning off and on the cameras
         GuiManager.I.FadeInAShitTone(  P_VehicleSelection.PT );
         // The vehicle reads no input while the selection screen is open.
-        BMBSingleton<ReferenceManager>.I.carControl.readUserInput = false;
+        ReferenceManager.I.carControl.readUserInput = false;
 
         // move the selected vehicle back to its original position
-        BMBSingleton<VehicleSelection>.I.SelectedVehicle.transform.position = BMBSingleton<VehicleSelection>.I.SelectedVehicle.GetComponent<Player>().startingPos;
+        VehicleSelection.I.SelectedVehicle.transform.position = VehicleSelection.I.SelectedVehicle.GetComponent<Player>().startingPos;
         // With the line above, this returns the vehicle to the position and rotation stored on its
         // Player component.
-        BMBSingleton<VehicleSelection>.I.SelectedVehicle.transform.rotation = BMBSingleton<VehicleSelection>.I.SelectedVehicle.GetComponent<Player>().startingRot;
+        VehicleSelection.I.SelectedVehicle.transform.rotation = VehicleSelection.I.SelectedVehicle.GetComponent<Player>().startingRot;
     }
 }

@@ -56,17 +56,17 @@ public class P_Options : GuiBMB<P_Options> // you find this class in the option 
 
     public void Easy()
     {
-        BMBSingleton<P_Difficulty>.I.SelectedDifficulty = P_Difficulty.Difficulty.Easy;
+        P_Difficulty.I.SelectedDifficulty = P_Difficulty.Difficulty.Easy;
     }
 
     public void Medium()
     {
-        BMBSingleton<P_Difficulty>.I.SelectedDifficulty = P_Difficulty.Difficulty.Medium;
+        P_Difficulty.I.SelectedDifficulty = P_Difficulty.Difficulty.Medium;
     }
 
     public void Hard()
     {
-        BMBSingleton<P_Difficulty>.I.SelectedDifficulty = P_Difficulty.Difficulty.Hard;
+        P_Difficulty.I.SelectedDifficulty = P_Difficulty.Difficulty.Hard;
     }
 
     public void Back()

@@ -8,7 +8,7 @@ public class P_PauseMenu : GuiBMB<P_PauseMenu>
     public void Continue()
     {
         // unpause the game if the player wants to
-        BMBSingleton<ReferenceManager>.I.player.UnPauseGame();
+        ReferenceManager.I.player.UnPauseGame();
     }
 
     public void MainMenu()
@@ -20,10 +20,10 @@ public class P_PauseMenu : GuiBMB<P_PauseMenu>
         GameManager.I.GetGameReady();
 
         // The steering wheel stays off until LoadSelectedLevel turns it back on.
-        BMBSingleton<P_HUD>.I.steeringWheel.enabled = false;
+        P_HUD.I.steeringWheel.enabled = false;
         // The player leaves the game and time runs again, so the menus move and the next level does not start paused.
-        BMBSingleton<ReferenceManager>.I.player.paused = false;
-        BMBSingleton<ReferenceManager>.I.player.inGame = false;
+        ReferenceManager.I.player.paused = false;
+        ReferenceManager.I.player.inGame = false;
         Time.timeScale = 1;
     }
 }

@@ -54,7 +54,7 @@ public class P_PostScoresScreen : GuiBMB<P_PostScoresScreen>
         try
         {
             // The posted value is the current round score from the score system.
-            dl.AddScore(playerName.value , BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore);
+            dl.AddScore(playerName.value , ReferenceManager.I.scoreSystem.roundScore);
         }
         catch (Exception e)
         {
@@ -94,7 +94,7 @@ public class P_PostScoresScreen : GuiBMB<P_PostScoresScreen>
         // Clears any pending post, so a late result for it is ignored.
         actOnPostScores = false;
         //Just going back to editor so we dont want any funny controls.
-        BMBSingleton<MinuteCounter>.I.canCount = true;
+        MinuteCounter.I.canCount = true;
 
         // When the last level has been won, the game completed screen is shown instead of the
         // level list, and the score is not reset on this path.
@@ -106,7 +106,7 @@ public class P_PostScoresScreen : GuiBMB<P_PostScoresScreen>
         {
             GuiManager.I.FadeOutAll();
             GuiManager.I.FadeInAShitTone(P_Levels.PT);
-            BMBSingleton<ReferenceManager>.I.scoreSystem.ResetScore();
+            ReferenceManager.I.scoreSystem.ResetScore();
         }
     }
 }

@@ -35,7 +35,7 @@ public class P_RateUsScreen : GuiBMB<P_RateUsScreen>
 		GuiManager.I.FadeOutAll();
 		GuiManager.I.FadeInAShitTone( P_HUD.PT );
 
-		BMBSingleton<ReferenceManager>.I.carControl.readUserInput = true; // this is how the player can move! otherwise the game thinks that the player is still driving a bus.
+		ReferenceManager.I.carControl.readUserInput = true; // this is how the player can move! otherwise the game thinks that the player is still driving a bus.
 	}
 
 	// this is the function if the player presses no, it marks the app as rated so the player is not asked again and goes back to the game
@@ -47,6 +47,6 @@ public class P_RateUsScreen : GuiBMB<P_RateUsScreen>
 		GuiManager.I.FadeOutAll();
 		GuiManager.I.FadeInAShitTone( P_HUD.PT );
 		// Input was cut when the prompt opened, so it comes back on together with the HUD.
-		BMBSingleton<ReferenceManager>.I.carControl.readUserInput = true;
+		ReferenceManager.I.carControl.readUserInput = true;
 	}
 }

@@ -67,7 +67,7 @@ public class P_ScoreScreen : GuiBMB<P_ScoreScreen>
     /// </summary>
     private IEnumerator CR_ShowFinalScore()
     {
-        float amount = BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore;
+        float amount = ReferenceManager.I.scoreSystem.roundScore;
         float current = 0;
         while(amount > 0.5f)
         {
@@ -84,7 +84,7 @@ public class P_ScoreScreen : GuiBMB<P_ScoreScreen>
             }
         }
         // The count-up never quite reaches the score, so the exact value is set at the end.
-        scoreLabel.text = BMBSingleton<ReferenceManager>.I.scoreSystem.roundScore.ToString("000");
+        scoreLabel.text = ReferenceManager.I.scoreSystem.roundScore.ToString("000");
     }
 
     public void Continue()

@@ -51,11 +51,11 @@ public class P_ShowScoresScreen : GuiBMB<P_ShowScoresScreen>
 	{
 		// Lets the minute counter run again and clears the round score before going back to the
 		// level list.
-		BMBSingleton<MinuteCounter>.I.canCount = true;
+		MinuteCounter.I.canCount = true;
 
 		GuiManager.I.FadeOutAll();
 		GuiManager.I.FadeInAShitTone(P_Levels.PT);
-		BMBSingleton<ReferenceManager>.I.scoreSystem.ResetScore();
+		ReferenceManager.I.scoreSystem.ResetScore();
 	}
 
 	public void LoadLevels() // if the player wants to look at another level, this is a call function for that

@@ -16,24 +16,24 @@ public class P_VehicleSelection : GuiBMB<P_VehicleSelection>
 	public void SelectVehicle()
 	{
 		// The vehicle now being shown becomes the selected one.
-		BMBSingleton<VehicleSelection>.I.SelectedVehicle = BMBSingleton<VehicleSelection>.I.PlayableVehicles[ BMBSingleton<VehicleSelection>.I.currentVehicleIndex ];
+		VehicleSelection.I.SelectedVehicle = VehicleSelection.I.PlayableVehicles[ VehicleSelection.I.currentVehicleIndex ];
 		CheckIfVehicleIsAlreadySelected();
 		// References are refreshed so components found through ReferenceManager belong to the new
 		// vehicle.
-		BMBSingleton<ReferenceManager>.I.RefreshRefrences();
+		ReferenceManager.I.RefreshRefrences();
 	}
 
 	public void Next()
 	{
-		BMBSingleton<VehicleSelection>.I.SelectNextVehicle();
+		VehicleSelection.I.SelectNextVehicle();
 		CheckIfVehicleIsAlreadySelected();
-		BMBSingleton<ReferenceManager>.I.RefreshRefrences();
+		ReferenceManager.I.RefreshRefrences();
 	}
 
 	void CheckIfVehicleIsAlreadySelected()
 	{
 	    // The button reads Selected only when the vehicle being shown is already the selected one.
-	    if (BMBSingleton<VehicleSelection>.I.SelectedVehicle == BMBSingleton<VehicleSelection>.I.PlayableVehicles[BMBSingleton<VehicleSelection>.I.currentVehicleIndex].gameObject)
+	    if (VehicleSelection.I.SelectedVehicle == VehicleSelection.I.PlayableVehicles[VehicleSelection.I.currentVehicleIndex].gameObject)
 	    {
 	        selectedVehicleText.text = "Selected";
 	    }
@@ -54,19 +54,19 @@ public class P_VehicleSelection : GuiBMB<P_VehicleSelection>
 		// The vehicle goes to the level start and the follow camera targets it before any level is
 		// chosen.
 		PlaceVehicleAtStartingPosition();
-		BMBSingleton<CamSmoothFollow>.I.target = BMBSingleton<VehicleSelection>.I.SelectedVehicle.GetComponent<Transform>();
+		CamSmoothFollow.I.target = VehicleSelection.I.SelectedVehicle.GetComponent<Transform>();
 	}
 
 	public void PlaceVehicleAtStartingPosition()
 	{
-		BMBSingleton<VehicleSelection>.I.SelectedVehicle.transform.position = P_Levels.I.startingPosition.position;
-		BMBSingleton<VehicleSelection>.I.SelectedVehicle.transform.rotation = P_Levels.I.startingPosition.localRotation;
+		VehicleSelection.I.SelectedVehicle.transform.position = P_Levels.I.startingPosition.position;
+		VehicleSelection.I.SelectedVehicle.transform.rotation = P_Levels.I.startingPosition.localRotation;
 	}
 
 	public void EnableSelectedVehicle()
 	{
 		// LoadSelectedLevel calls this last, after the vehicle is placed and braked.
-		BMBSingleton<ReferenceManager>.I.carControl.readUserInput = true; // this enables the player to use the vehicle
+		ReferenceManager.I.carControl.readUserInput = true; // this enables the player to use the vehicle
 	}
 
 }

@@ -4,8 +4,8 @@ public class P_YouLostScreen : GuiBMB<P_YouLostScreen>
 {
     public void LoadLevels()
     {
-        BMBSingleton<GuiManager>.I.FadeOutAll();
-        BMBSingleton<GuiManager>.I.FadeInAShitTone(GuiBMB<P_Levels>.PT);
+        GuiManager.I.FadeOutAll();
+        GuiManager.I.FadeInAShitTone(P_Levels.PT);
     }
     public void Replay()
     {
@@ -13,6 +13,6 @@ public class P_YouLostScreen : GuiBMB<P_YouLostScreen>
         // again.
         Destroy(GameObject.Find("housead"));
         Destroy(GameObject.Find("housead"));
-        BMBSingleton<P_Levels>.I.LoadSelectedLevel();
+        P_Levels.I.LoadSelectedLevel();
     }
 }

@@ -29,7 +29,7 @@ public class Player : MonoBehaviour
         // timeScale serves as the paused state, so the fades run only on an actual change.
         if (Time.timeScale == 0) return;
 		GuiManager.I.FadeOutAll ();
-		GuiManager.I.FadeInAShitTone (GuiBMB<P_PauseMenu>.PT);
+		GuiManager.I.FadeInAShitTone (P_PauseMenu.PT);
 		Time.timeScale = 0;
 	}
 
@@ -38,7 +38,7 @@ public class Player : MonoBehaviour
         paused = false;
         if (Time.timeScale == 1) return;
 		GuiManager.I.FadeOutAll ();
-		GuiManager.I.FadeInAShitTone(GuiBMB<P_HUD>.PT);
+		GuiManager.I.FadeInAShitTone(P_HUD.PT);
 		Time.timeScale = 1;
 	}
 	public void Update()

@@ -44,7 +44,7 @@ public class Player_Health : MonoBehaviour
 		}
 		GameManager.I.DisablePlayer();
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone(GuiBMB<P_YouLostScreen>.PT);
+		GuiManager.I.FadeInAShitTone(P_YouLostScreen.PT);
         ReferenceManager.I.player.inGame = false;
 		EnableFire();
     }
